@@ -228,6 +228,16 @@ public class ExcavatorControls : MonoBehaviour
 
 	}
 	/// <summary>
+	/// For the part buttons' OnClick: the sliders then drive the part named Body, Elbow, Arm or Hand.
+	/// </summary>
+	public void SelectPart(string part)
+	{
+		GameManager.Instance.Exc_Body = part == "Body";
+		GameManager.Instance.Exc_Elbow = part == "Elbow";
+		GameManager.Instance.Exc_Arm = part == "Arm";
+		GameManager.Instance.Exc_Hands = part == "Hand";
+	}
+	/// <summary>
 	/// Lets the snow particles play for 2.5 seconds, then counts one objective as done. Each dump
 	/// started before the delay ends decrements Objectives once.
 	/// </summary>

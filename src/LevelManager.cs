@@ -39,6 +39,8 @@ public class LevelManager : MonoBehaviour
 	}
 	void Awake ()
 	{
+		// TruckControls reads the chosen level from GameManager.
+		GameManager.Instance.CurrentLevel = Preferences.Instance.Level;
 		// Level must be at least 1, because Level-1 indexes all three arrays. storyBoard and
 		// Camera need as many entries as Levels.
 		if (Preferences.Instance.Level <= Levels.Count) 

@@ -130,4 +130,12 @@ public class TruckControls : MonoBehaviour
 			}
 		}
 	}
+	/// <summary>
+	/// For the part buttons' OnClick: the sliders then drive the part named Trailer or Door.
+	/// </summary>
+	public void SelectPart(string part)
+	{
+		GameManager.Instance.Truck_Trailer = part == "Trailer";
+		GameManager.Instance.Truck_Door = part == "Door";
+	}
 }
