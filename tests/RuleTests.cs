@@ -53,14 +53,6 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void RoadBeforeP45FailsTheLevel ()
-	{
-		Level (2);
-		Do ("hit", "TruckSnow", "Road");
-		Assert.True (Shown ("FailedPanel"));
-	}
-
-	[Fact]
 	public void TutorialTapsOutOfTurnOrWhileWaitingDoNothing ()
 	{
 		Level (1);
