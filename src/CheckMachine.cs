@@ -87,7 +87,7 @@ public class CheckMachine : MonoBehaviour {
 	
 				if (Preferences.Instance.Machine == 2)
 				{
-
+					parking.SetActive(true);
 				}
 				else
 				{

@@ -191,6 +191,10 @@ public class JobTests : Play
 		Do ("enter", "truck", "CheckZone");
 		Assert.True (Shown ("ParkingSpot"));
 		Assert.False (Shown ("Warning"));
+		Level (6);
+		Board ("exc");
+		Do ("enter", "exc", "CheckZone");
+		Assert.True (Shown ("ParkingSpot"));
 	}
 
 	[Fact]
