@@ -96,6 +96,10 @@ public class ExcavatorControls : MonoBehaviour
 					Sound.SetActive (false);
 				}
 			}
+			else
+			{
+				Sound.SetActive (false);
+			}
 		} else if (GameManager.Instance.Exc_Elbow == true) 
 		{
 			if (Elbow.value > 0.5)
@@ -131,6 +135,10 @@ public class ExcavatorControls : MonoBehaviour
 				{
 					Sound.SetActive (false);
 				}
+			}
+			else
+			{
+				Sound.SetActive (false);
 			}
 		} 
 		else if (GameManager.Instance.Exc_Arm == true) 
@@ -168,6 +176,10 @@ public class ExcavatorControls : MonoBehaviour
 				{
 					Sound.SetActive (false);
 				}
+			}
+			else
+			{
+				Sound.SetActive (false);
 			}
 		} 
 		else if (GameManager.Instance.Exc_Hands == true) 
@@ -222,6 +234,10 @@ public class ExcavatorControls : MonoBehaviour
 
 				}
 
+			}
+			else
+			{
+				Sound.SetActive (false);
 			}
 
 		} 

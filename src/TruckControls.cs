@@ -84,6 +84,10 @@ public class TruckControls : MonoBehaviour
 					Sound.SetActive (false);
 				}
 			}
+			else
+			{
+				Sound.SetActive (false);
+			}
 		} 
 		else if (GameManager.Instance.Truck_Door == true) 
 		{
@@ -127,6 +131,10 @@ public class TruckControls : MonoBehaviour
 				{
 					Sound.SetActive (false);
 				}
+			}
+			else
+			{
+				Sound.SetActive (false);
 			}
 		}
 	}
