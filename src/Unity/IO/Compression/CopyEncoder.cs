@@ -22,18 +22,18 @@ namespace Unity.IO.Compression
         // GetBlock functions uses the block array to separate them into blocks and write them out
         public void GetBlock(DeflateInput input, OutputBuffer output, bool isFinal)
         {
-            int beforeDeflate = 0;
+            int count = 0;
 
             if (input != null)
             {
                 // We may end up emitting 5 bytes of padding before beginning to emit
                 // copy bytes.
-                beforeDeflate = Math.Min(input.Count, output.FreeBytes - 5 - output.BitsInBuffer);
+                count = Math.Min(input.Count, output.FreeBytes - PaddingSize - output.BitsInBuffer);
 
                 // The uncompressed block format is limited to 64k bytes per individual
                 // block.
-                if (beforeDeflate > 65536 - 5)
-                    beforeDeflate = 65536 - 5;
+                if (count > MaxUncompressedBlockSize - PaddingSize)
+                    count = MaxUncompressedBlockSize - PaddingSize;
             }
 
             // The 3-bit header is BFINAL followed by BTYPE 00 (stored); bit 0 set marks the last
@@ -60,13 +60,13 @@ namespace Unity.IO.Compression
             // LEN bytes of U stored as-is
 
             // Write LEN.
-            WriteLenNLen((ushort)beforeDeflate, output);
+            WriteLenNLen((ushort)count, output);
 
             // Write the bytes.
-            if (input != null && beforeDeflate > 0)
+            if (input != null && count > 0)
             {
-                output.WriteBytes(input.Buffer, input.StartIndex, beforeDeflate);
-                input.ConsumeBytes(beforeDeflate);
+                output.WriteBytes(input.Buffer, input.StartIndex, count);
+                input.ConsumeBytes(count);
             }
         }
 
@@ -78,8 +78,7 @@ namespace Unity.IO.Compression
         {
             output.WriteUInt16(len);
             // Write NLEN which is the one's complement of LEN.
-            ushort NLEN = (ushort)~len;
-            output.WriteUInt16(NLEN);
+            output.WriteUInt16((ushort)~len);
         }
     }
 }
