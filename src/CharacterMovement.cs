@@ -9,7 +9,7 @@ public class CharacterMovement : MonoBehaviour
 	public int rayRange=20;
 	public float moveSpeed=5;
 	public GameObject prefab;
-	bool isTrue;
+	bool replaced;
 	void Start () 
 	{
 		controller=GetComponent<CharacterController>();
@@ -64,13 +64,13 @@ public class CharacterMovement : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider collider)
 	{
-		if(collider.gameObject.tag=="Player" && !isTrue)
+		if(collider.gameObject.tag=="Player" && !replaced)
 		{
 			Debug.Log("Car Collides !");
 			// Destroy takes effect at the end of the frame, so the position is still readable for
-			// the Instantiate below. isTrue stops a second trigger in the same frame from spawning
+			// the Instantiate below. replaced stops a second trigger in the same frame from spawning
 			// twice.
-			isTrue=true;
+			replaced=true;
 			Destroy (gameObject);
 
                       Instantiate (prefab, gameObject.transform.position,Quaternion.Euler (0, 0, 0));
