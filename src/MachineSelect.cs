@@ -116,8 +116,7 @@ public class MachineSelect : MonoBehaviour {
 			joystick.SetActive(false);
 			// FindGameObjectWithTag returns only active objects, so maincamrea must be activated
 			// first. The camera tagged MainCamera then follows the machine.
-			var target = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
-			target.target = plow.transform;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>().target = plow.transform;
 
 			map.m_Target=plow.gameObject;
 		} 
@@ -130,8 +129,7 @@ public class MachineSelect : MonoBehaviour {
 			maincamrea.SetActive(true);
 			controls.SetActive(true);
 			joystick.SetActive(false);
-			var target = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
-			target.target = exc.transform;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>().target = exc.transform;
 
 			map.m_Target=exc.gameObject;
 		} 
@@ -144,8 +142,7 @@ public class MachineSelect : MonoBehaviour {
 			maincamrea.SetActive(true);
 			controls.SetActive(true);
 			joystick.SetActive(false);
-			var target = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>();
-			target.target = truck.transform;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<VehicleCamera>().target = truck.transform;
 
 			map.m_Target=truck.gameObject;
 		}
