@@ -190,7 +190,7 @@ public class ExcavatorControls : MonoBehaviour
 				angle = (angle > 180) ? angle - 360 : angle;
 				if (angle < maxHand) 
 				{
-					Hand_T.localEulerAngles += new Vector3 (1, 0, 0);;
+					Hand_T.localEulerAngles += new Vector3 (1, 0, 0);
 					// This reads the raw 0..360 angle, not the mapped one. Above 330 the bucket
 					// counts as raised, so dumping is blocked.
 					if (Hand_T.localEulerAngles.x > 330) 

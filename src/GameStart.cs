@@ -17,11 +17,8 @@ public class GameStart : MonoBehaviour {
 
 	public void start()
 	{
-
-		{
-			screen.SetActive (false);
-			Time.timeScale=1;
-		}
+		screen.SetActive (false);
+		Time.timeScale=1;
 	}
 	public GameObject plane;
 	public GameObject screen;

@@ -45,13 +45,10 @@ public class LevelManager : MonoBehaviour
 		// Camera need as many entries as Levels.
 		if (Preferences.Instance.Level <= Levels.Count) 
 		{
-			{
-				Levels[Preferences.Instance.Level-1].gameObject.SetActive(true);
-				storyBoard[Preferences.Instance.Level-1].SetActive(true);
-				Camera[Preferences.Instance.Level-1].SetActive(true);
-				Time.timeScale=0;
-			}
-
+			Levels[Preferences.Instance.Level-1].gameObject.SetActive(true);
+			storyBoard[Preferences.Instance.Level-1].SetActive(true);
+			Camera[Preferences.Instance.Level-1].SetActive(true);
+			Time.timeScale=0;
 		}
 		else
 		{
