@@ -49,7 +49,7 @@ public class SnowCheck : MonoBehaviour
 		{
 			print ("in" );
 			end = true;
-			StartCoroutine (fader());
+			StartCoroutine (SwapToTruck2());
 
 
 		}
@@ -64,7 +64,7 @@ public class SnowCheck : MonoBehaviour
 	/// controls, then moves the camera and map to truck2. The truck is disabled last, after the
 	/// swap is done.
 	/// </summary>
-	IEnumerator fader()
+	IEnumerator SwapToTruck2()
 	{
 		yield return new WaitForSeconds (3f);
 		carcontrol.SetActive (true);
