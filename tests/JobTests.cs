@@ -11,12 +11,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of scope.md, in its order.
+/// One test for each thing the player does, from the main menu to the end of a level.
 /// </summary>
 public class JobTests : Play
 {
 	[Fact]
-	public void Job01_MenuOpensResumesCountsVisitsAndShowsAds ()
+	public void MenuOpensResumesCountsVisitsAndShowsAds ()
 	{
 		Assert.Contains ("ads: HideBanner", output.ToString ());
 		Assert.Contains ("ads: ShowInterstitial(0)", output.ToString ());
@@ -37,7 +37,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job02_MenuButtons ()
+	public void MenuButtons ()
 	{
 		Do ("press", "MainMenu", "Play");
 		Assert.False (Shown ("Menu"));
@@ -64,7 +64,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job03_RatingFeedbackAndLinks ()
+	public void RatingFeedbackAndLinks ()
 	{
 		O ("RateUsDialog").SetActive (true);
 		Do ("press", "MainMenu", "RateUsNow");
@@ -81,7 +81,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job04_RemoveAdsAndRestoreStayUnpaid ()
+	public void RemoveAdsAndRestoreStayUnpaid ()
 	{
 		Do ("press", "MainMenu", "RemoveAdsUp");
 		Do ("press", "MainMenu", "Restore");
@@ -92,7 +92,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job05_LevelSelectionLocksLoadsAndScrolls ()
+	public void LevelSelectionLocksLoadsAndScrolls ()
 	{
 		Preferences.Instance.LevelUnlock = 3;
 		Do ("press", "MainMenu", "Play");
@@ -123,7 +123,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job06_PreferencesSurviveARestart ()
+	public void PreferencesSurviveARestart ()
 	{
 		Preferences.Instance.Level = 4;
 		Preferences.Instance.Score = 70;
@@ -135,7 +135,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job07_GameplayStartsTheChosenLevelPaused ()
+	public void GameplayStartsTheChosenLevelPaused ()
 	{
 		Do ("press", "MainMenu", "Play");
 		Do ("press", "LevelSelection", "level2a");
@@ -155,7 +155,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job08_BoardingAndLeavingAMachine ()
+	public void BoardingAndLeavingAMachine ()
 	{
 		Level (1);
 		Do ("enter", "Character", "plow");
@@ -180,7 +180,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job09_MachineCheckFreesSnowOrShowsParking ()
+	public void MachineCheckFreesSnowOrShowsParking ()
 	{
 		Level (1);
 		Board ("plow");
@@ -198,7 +198,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job10_ExcavatorArmTurnsWithinItsLimits ()
+	public void ExcavatorArmTurnsWithinItsLimits ()
 	{
 		AtExcavatorParking ();
 		Do ("press", "ExcavatorControls", "SelectPart", "Arm");
@@ -227,7 +227,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job11_DiggingAndDumping ()
+	public void DiggingAndDumping ()
 	{
 		AtExcavatorParking ();
 		Do ("enter", "Bucket", "SnowPile");
@@ -247,7 +247,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job12_ExcavatorParksAndHandsOverToTheTruck ()
+	public void ExcavatorParksAndHandsOverToTheTruck ()
 	{
 		AtExcavatorParking ();
 		Assert.Equal ("(456.02, 231.85, -34.04)", O ("exc").transform.localPosition.ToString ());
@@ -267,14 +267,14 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job13_TruckDoorAndBedDumpOnLevel4 ()
+	public void TruckDoorAndBedDumpOnLevel4 ()
 	{
 		Assert.True (DumpsAtLevel (4));
 		Assert.False (DumpsAtLevel (2));
 	}
 
 	[Fact]
-	public void Job14_SnowDeliveredAtP45ThenTruck2 ()
+	public void SnowDeliveredAtP45ThenTruck2 ()
 	{
 		Level (2);
 		Board ("truck");
@@ -294,7 +294,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job15_LevelEndUnlocksOnlyOnCompletion ()
+	public void LevelEndUnlocksOnlyOnCompletion ()
 	{
 		Level (2);
 		Do ("enter", "truck", "P21");
@@ -309,7 +309,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job16_TutorialPanelsInTurn ()
+	public void TutorialPanelsInTurn ()
 	{
 		Level (1);
 		Assert.False (Shown ("TutorialEnd"));
@@ -330,7 +330,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job17_WalkersTurnAtObstaclesAndFallWhenHit ()
+	public void WalkersTurnAtObstaclesAndFallWhenHit ()
 	{
 		Level (1);
 		Assert.Contains (O ("Walker").transform.eulerAngles.y, new float[] { 0, 90, 180, 270 });
@@ -350,7 +350,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job18_ButtonsScaleAroundTheCenter ()
+	public void ButtonsScaleAroundTheCenter ()
 	{
 		Do ("press", "MainMenu", "Play");
 		Do ("enter", "LevelButton2", "center");
@@ -360,7 +360,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job19_TextureScrollsWhileHeld ()
+	public void TextureScrollsWhileHeld ()
 	{
 		Level (1);
 		Do ("press", "Scroll1", "Down", "1");
@@ -374,7 +374,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job20_AnalyticsEvents ()
+	public void AnalyticsEvents ()
 	{
 		Do ("resume");
 		Do ("pause");
@@ -386,7 +386,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job21_PlayGamesClientForEditorAndDevice ()
+	public void PlayGamesClientForEditorAndDevice ()
 	{
 		Application.isEditor = true;
 		Assert.IsType<DummyClient> (PlayGamesClientFactory.GetPlatformPlayGamesClient (new PlayGamesClientConfiguration ()));
@@ -395,7 +395,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job22_StoredBlockInflatesBack ()
+	public void StoredBlockInflatesBack ()
 	{
 		byte[] hello = Encoding.ASCII.GetBytes ("hello"), block = new byte[64];
 		OutputBuffer output = new OutputBuffer ();
